@@ -40,7 +40,7 @@ namespace it.Obmetec.tools.util.mail
             if (smtpserver.SmtpUser.Length == 0)
                 mailMessage.GetMailMessage.SendMe(smtpserver.SmtpServerName, smtpserver.SmtpPort);
             else
-                mailMessage.GetMailMessage.SendMe(smtpserver.SmtpServerName, smtpserver.SmtpPort, MailSenderAuthenticationMethod.Login, smtpserver.SmtpUser, smtpserver.SmtpPwd);
+                mailMessage.GetMailMessage.SendMe(smtpserver.SmtpServerName, smtpserver.SmtpPort, MailSenderAuthenticationMethod.BasicAuthentication, smtpserver.SmtpUser, smtpserver.SmtpPwd);
         }
         public static void sendMailAsync(MailMessage mailMessage)
         {

@@ -1,5 +1,5 @@
 using System;
-using it.Obmetec.tools.database.DbConnection;
+using static it.Obmetec.tools.database.DbConnection;
 using log4net.Appender;
 using log4net.Layout;
 

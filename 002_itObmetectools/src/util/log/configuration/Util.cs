@@ -4,7 +4,7 @@ using log4net.Core;
 
 namespace it.Obmetec.tools.util.log.configuration
 {
-	internal class Util
+	internal partial class Util
 	{
 		#region ParseLevel()
 		/// <summary>

@@ -56,7 +56,7 @@ namespace it.Obmetec.tools.util.log.loggers
         {
             // Set in each constructor, so the most recently created logger decides the parameter
             // format style for all instances.
-            _paramFormatStyle = (LogManager.StackStraceStyle == STACK_TRACE_STYLE.CS_Style) ? STACK_TRACE_PARAM_CS_STYLE : STACK_TRACE_PARAM_VB_STYLE;
+            _paramFormatStyle = (LogManager.StackStraceStyle == configuration.StackStraceStyle.cs) ? STACK_TRACE_PARAM_CS_STYLE : STACK_TRACE_PARAM_VB_STYLE;
         }
         #endregion
 
