@@ -26,9 +26,10 @@ namespace Tests
 		{
 			int at = eml.IndexOf(marker);
 			Assert.True(at >= 0, "no part with " + marker);
-			int headers = eml.LastIndexOf("\r\n--", at);
+			int headers = Math.Max(0, eml.LastIndexOf("\r\n--", at));
 			int start = eml.IndexOf("\r\n\r\n", at) + 4;
-			string body = eml.Substring(start, eml.IndexOf("\r\n--", start) - start);
+			int end = eml.IndexOf("\r\n--", start);
+			string body = eml.Substring(start, (end < 0 ? eml.Length : end) - start);
 			if (eml.Substring(headers, start - headers).Contains("base64")) return Convert.FromBase64String(body);
 			List<byte> bytes = new List<byte>();
 			body = body.Replace("=\r\n", "");

@@ -56,9 +56,10 @@ class Session(socketserver.StreamRequestHandler):
                         break
                     data.append(row[1:] if row.startswith(b"..") else row)
                 name = os.path.join(FOLDER, uuid.uuid4().hex + ".eml")
-                with open(name, "wb") as f:
+                with open(name + ".part", "wb") as f:
                     f.write(("X-Envelope-From: %s\r\nX-Envelope-To: %s\r\n" % (sender, ", ".join(recipients))).encode())
                     f.writelines(data)
+                os.rename(name + ".part", name)
                 self.reply("250 OK queued")
             elif verb == "RSET":
                 sender, recipients = None, []

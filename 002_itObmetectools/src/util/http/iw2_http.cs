@@ -110,8 +110,8 @@ namespace it.Obmetec.tools.util.http
 			{
 				if (DownloadFile(path, Environment.GetFolderPath(Environment.SpecialFolder.InternetCache), "home.txt"))
 				{
-					_list = File.ReadAllLines(Environment.GetFolderPath(Environment.SpecialFolder.InternetCache) + "\\home.txt");
-					File.Delete(Environment.GetFolderPath(Environment.SpecialFolder.InternetCache) + "\\home.txt");
+					_list = File.ReadAllLines(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.InternetCache), "home.txt"));
+					File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.InternetCache), "home.txt"));
 				}
 				else return "";
 			}
