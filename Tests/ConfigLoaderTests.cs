@@ -15,8 +15,20 @@ namespace Tests
 				key.SetValue(name, value);
 		}
 
+		// Mono's System.Web takes over the process's configuration once it is loaded: a domain of its own.
 		[Fact]
 		public void ReadsRegistryKeysAndTheProgramsConfig()
+		{
+			ToolsTests.InDomain(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile, Check, null);
+		}
+
+		static void Check()
+		{
+			try { Checks(); }
+			catch (Exception e) { throw new Exception(e.ToString()); }
+		}
+
+		static void Checks()
 		{
 			LogManager.Init();
 			Key("Obmetecweb2Path", "rootPath", "/");

@@ -1,4 +1,5 @@
 using System.Xml.Serialization;
+using FotoLoader;
 
 [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://tempuri.org/IntegrationSchema.xsd")]
 [System.Diagnostics.DebuggerStepThroughAttribute()]

@@ -1,4 +1,5 @@
 using System.Xml.Serialization;
+using ForeignData;
 
 [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.42")]
 [System.SerializableAttribute()]

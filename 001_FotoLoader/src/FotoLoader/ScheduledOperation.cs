@@ -5,7 +5,6 @@ using System.Data;
 using System.Diagnostics;
 
 using ForeignData;
-using it.Obmetec.ICDataLib.Foto;
 
 using it.Obmetec.tools.util.compression;
 
@@ -58,9 +57,9 @@ namespace FotoLoader
 			if (Path.GetExtension(Option.NomeFile).Equals(".zip")) 
 			{
 				string destFileZip = Path.ChangeExtension(destFileName, ".zip");
-				// Zips only files matching the XML base name plus "*.xml" taken from the CSV
-				// folder, not the temp folder where the XML was written.
-				Zipper.CreateZip(destFileZip, Option.Percorsocsv, false, System.IO.Path.GetFileNameWithoutExtension(destFileName) + "*.xml");
+				// Zips only files matching the XML base name plus "*.xml" taken from the temp
+				// folder where the XML was written.
+				Zipper.CreateZip(destFileZip, temp, false, System.IO.Path.GetFileNameWithoutExtension(destFileName) + "*.xml");
                 destFileName = destFileZip;
 			}
 

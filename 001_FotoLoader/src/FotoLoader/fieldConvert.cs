@@ -30,7 +30,7 @@ namespace FotoLoader
 		/// Returns FLAG.Item with specified false for absent, null or unreadable values; any value
 		/// other than exactly "S" (case-sensitive) maps to N.
 		/// </summary>
-		public static ForeignData.FLAG ToFlag(string field, DataRow row, out bool specified)
+		public static FLAG ToFlag(string field, DataRow row, out bool specified)
 		{
 			specified = false;
 
@@ -39,18 +39,18 @@ namespace FotoLoader
 			{
 				//se è un DBNull ritorno il null
 				if (row[field].Equals(DBNull.Value))
-					return ForeignData.FLAG.Item;
+					return FLAG.Item;
 				else
 				{
 					try
 					{
 						specified = true;
-						return Convert.ToString(row[field]).Equals("S")? ForeignData.FLAG.S :  ForeignData.FLAG.N;
+						return Convert.ToString(row[field]).Equals("S")? FLAG.S :  FLAG.N;
 					}
 					catch
 					{
 						specified = false;
-						return ForeignData.FLAG.Item;
+						return FLAG.Item;
 					}
 				}
 			}
@@ -61,9 +61,9 @@ namespace FotoLoader
 				if (field.Equals("privacy")) 
 				{
 					specified = true;
-					return ForeignData.FLAG.S;
+					return FLAG.S;
 				}
-				return ForeignData.FLAG.Item;
+				return FLAG.Item;
 			}
 		}
 

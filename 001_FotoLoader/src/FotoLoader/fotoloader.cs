@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Xml.Serialization;
 using System.Xml;
 using System.Xml.Schema;
-using InfocarLib;
 using System.Drawing.Imaging;
 using System.Windows.Forms;  
 

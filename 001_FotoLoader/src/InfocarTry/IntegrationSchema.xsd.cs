@@ -1,5 +1,6 @@
-namespace InfocarTry {
+namespace ForeignData {
     using System.Xml.Serialization;
+    using FotoLoader;
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.42")]
