@@ -13,7 +13,7 @@ namespace Tests
 	public class FotoLoaderWindowTests
 	{
 		/// <summary>Raises a control's event through its protected On... method, as the toolkit does.</summary>
-		public static void Raise(Control control, string method, EventArgs e)
+		internal static void Raise(Control control, string method, EventArgs e)
 		{
 			typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
 		}

@@ -23,7 +23,7 @@ namespace Tests
 		}
 
 		/// <summary>Runs action in a new application domain that reads config as its configuration file.</summary>
-		public static void InDomain(string config, CrossAppDomainDelegate action, string data)
+		internal static void InDomain(string config, CrossAppDomainDelegate action, string data)
 		{
 			AppDomainSetup setup = new AppDomainSetup();
 			setup.ApplicationBase = AppDomain.CurrentDomain.BaseDirectory;
