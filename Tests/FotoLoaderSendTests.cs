@@ -21,8 +21,8 @@ namespace Tests
 
 		public FotoLoaderSendTests()
 		{
-			Settings.Default.IndirizzoFtp = "ftp://user:secret@127.0.0.1:" + ftp.Port;
-			Settings.Default.CartellaRemota = "/";
+			Settings.Default["IndirizzoFtp"] = "ftp://user:secret@127.0.0.1:" + ftp.Port;
+			Settings.Default["CartellaRemota"] = "/";
 		}
 
 		public void Dispose() { ftp.Dispose(); }
@@ -30,10 +30,10 @@ namespace Tests
 		static string Run(string nomeFile, bool withCsv)
 		{
 			Settings settings = Settings.Default;
-			settings.Percorsocsv = Server.NewFolder();
-			settings.NomeFilecsv = "usato.csv";
-			settings.Separatorecsv = ";";
-			settings.NomeFile = nomeFile;
+			settings["Percorsocsv"] = Server.NewFolder();
+			settings["NomeFilecsv"] = "usato.csv";
+			settings["Separatorecsv"] = ";";
+			settings["NomeFile"] = nomeFile;
 			if (withCsv) File.WriteAllText(Path.Combine(settings.Percorsocsv, "usato.csv"), Csv);
 			ScheduledOperation.InvioSchedulatoCSV(settings);
 			return settings.Percorsocsv;

@@ -22,99 +22,75 @@ namespace FotoLoader.Properties {
             }
         }
         
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("/var/lib/fotoloader/csv")]
         public string Percorsocsv {
             get {
                 return ((string)(this["Percorsocsv"]));
             }
-            set {
-                this["Percorsocsv"] = value;
-            }
         }
         
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("stock.csv")]
         public string NomeFilecsv {
             get {
                 return ((string)(this["NomeFilecsv"]));
             }
-            set {
-                this["NomeFilecsv"] = value;
-            }
         }
         
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute(";")]
         public string Separatorecsv {
             get {
                 return ((string)(this["Separatorecsv"]));
             }
-            set {
-                this["Separatorecsv"] = value;
-            }
         }
         
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("stock*.xml")]
         public string NomeFile {
             get {
                 return ((string)(this["NomeFile"]));
             }
-            set {
-                this["NomeFile"] = value;
-            }
         }
         
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("ftp://fotoloader:fotoloader@localhost:2121")]
         public string IndirizzoFtp {
             get {
                 return ((string)(this["IndirizzoFtp"]));
             }
-            set {
-                this["IndirizzoFtp"] = value;
-            }
         }
         
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("/")]
         public string CartellaRemota {
             get {
                 return ((string)(this["CartellaRemota"]));
             }
-            set {
-                this["CartellaRemota"] = value;
-            }
         }
         
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("800, 600")]
         public global::System.Drawing.Size DimensioneFoto {
             get {
                 return ((global::System.Drawing.Size)(this["DimensioneFoto"]));
             }
-            set {
-                this["DimensioneFoto"] = value;
-            }
         }
         
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("85")]
         public long QualitaFoto {
             get {
                 return ((long)(this["QualitaFoto"]));
-            }
-            set {
-                this["QualitaFoto"] = value;
             }
         }
     }
