@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Xml;
 using FotoLoader;
@@ -87,7 +88,12 @@ namespace Tests
 			Assert.Contains("Converte e trasferisce in un array di oggetti 3 righe", log);
 			Assert.Contains("Invio eseguito : trasferiti", log);
 
-			File.Delete(xml);
+			// The next CSV of the same name is archived in place of the one already sent.
+			File.WriteAllText(Path.Combine(csv, "usato.csv"), Csv);
+			ScheduledOperation.InvioSchedulatoCSV(Settings.Default);
+			Assert.False(File.Exists(Path.Combine(csv, "usato.csv")));
+
+			foreach (string sent in Directory.GetFiles(ftp.Folder)) File.Delete(sent);
 			Run("stock*.zip", true);
 			string zip = Sent(ftp.Folder, "*");
 			Assert.Matches(@"/stock_\d{10}\.zip$", zip);
@@ -137,6 +143,12 @@ namespace Tests
 			using (Image reduced = Image.FromFile(Path.Combine(unzipped, "VIN0001_2.jpg")))
 				Assert.True(reduced.Width <= 600 && reduced.Height == 800, reduced.Size.ToString());
 			Assert.Equal(File.ReadAllBytes(small), File.ReadAllBytes(Path.Combine(unzipped, "AB123CD_3.jpg")));
+
+			// Reduced to a width, a photo keeps its format.
+			string byWidth = Path.Combine(folder, "ridotta.jpg");
+			Assert.Equal(byWidth, new FotoResizer().ImageResize(big, 800, 600, byWidth));
+			using (Image reduced = Image.FromFile(byWidth))
+				Assert.Equal(new object[] { ImageFormat.Jpeg, new Size(800, 600) }, new object[] { reduced.RawFormat, reduced.Size });
 		}
 
 		static string Row(XmlNode image)

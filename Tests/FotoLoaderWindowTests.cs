@@ -87,6 +87,13 @@ namespace Tests
 				panel.FOTO1 = three;
 				Assert.Equal(three, panel.FOTO1);
 
+				// A file that is not an image is skipped, whether set or dropped with photos.
+				string text = Server.File(folder, "nota.txt", new byte[] { 110, 111 });
+				panel.FOTO4 = text;
+				Assert.Equal(" ", panel.FOTO4);
+				Raise(Find<PictureBox>(panel, "picture5"), "OnDragDrop", new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { text, one }), 0, 0, 0, DragDropEffects.All, DragDropEffects.Copy));
+				Assert.Equal(one, panel.FOTO3);
+
 				// Dragging slot 2 onto slot 1 swaps their photos.
 				panel._leavePicture = picture2;
 				typeof(ImageControl).GetField("allowDropping", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(panel, true);

@@ -83,9 +83,8 @@ namespace FotoLoader
                         sz = new Size(size.Height, size.Width);
                         size = sz;
                     }
-                    // Only width is compared. An image that is not wider than the bound is copied
-                    // unchanged, even if it is taller than allowed.
-                    if (larghezza > size.Width)
+                    // An image that fits both bounds is copied unchanged.
+                    if (larghezza > size.Width || altezza > size.Height)
                     {
                         // saveJpeg also disposes this bitmap. The using block then disposes it a
                         // second time.
@@ -124,33 +123,38 @@ namespace FotoLoader
             try
             {
                 System.Drawing.Image img = System.Drawing.Image.FromFile(fileUrl);
-                int w, h = 0;
-                double ratio = 1;
-                // srcRatio is computed but never read.
-                double srcRatio = (double)img.Height / (double)img.Width;
-                if (img.Width <= pixelWidth)
-                    ratio = 1;
-                else
-                    ratio = (double)pixelWidth / (double)img.Width;
-                if (pixelWidth == 0 || pixelHeight == 0)
-                    ratio = 1;
-                w = (int)Math.Round((double)img.Width * ratio);
-                if (ratio != 1)
+                using (img)
                 {
-                    h = (int)Math.Round((double)img.Height * ratio);
-                    // Saved with Image.Save(string), so this path does not use the JPEG quality
-                    // setting of the other overload.
-                    Bitmap source = new Bitmap(img, w, h);
-                    img.Dispose();
-                    if (System.IO.File.Exists(destination)) System.IO.File.Delete(destination);
-                    source.Save(destination);
-                    return destination;
-                }
-                else
-                {
-                    if (System.IO.File.Exists(destination)) System.IO.File.Delete(destination);
-                    System.IO.File.Copy(fileUrl, destination);
-                    return destination;
+                    int w, h = 0;
+                    double ratio = 1;
+                    // srcRatio is computed but never read.
+                    double srcRatio = (double)img.Height / (double)img.Width;
+                    if (img.Width <= pixelWidth)
+                        ratio = 1;
+                    else
+                        ratio = (double)pixelWidth / (double)img.Width;
+                    if (pixelWidth == 0 || pixelHeight == 0)
+                        ratio = 1;
+                    w = (int)Math.Round((double)img.Width * ratio);
+                    if (ratio != 1)
+                    {
+                        h = (int)Math.Round((double)img.Height * ratio);
+                        // Saved in the source's format, as the copy below keeps it, without the
+                        // JPEG quality setting of the other overload.
+                        using (Bitmap source = new Bitmap(img, w, h))
+                        {
+                            if (System.IO.File.Exists(destination)) System.IO.File.Delete(destination);
+                            source.Save(destination, img.RawFormat);
+                        }
+                        img.Dispose();
+                        return destination;
+                    }
+                    else
+                    {
+                        if (System.IO.File.Exists(destination)) System.IO.File.Delete(destination);
+                        System.IO.File.Copy(fileUrl, destination);
+                        return destination;
+                    }
                 }
 
             }

@@ -237,7 +237,8 @@ namespace FotoLoader {
                             // Otherwise the file is skipped.
                             if (mypicture.Image == null || mypicture.BackColor == Color.Blue) {
 
-                                mypicture.Load(file);
+                                // A file that is not an image is skipped.
+                                try { mypicture.Load(file); } catch (Exception) { break; }
                                 mypicture.Tag = file;
 
                                 mypicture.BorderStyle = BorderStyle.FixedSingle; mypicture.BackColor = SystemColors.ControlLight;
@@ -256,7 +257,7 @@ namespace FotoLoader {
             if (File.Exists(file)) {
                 if (box.Image == null || box.BackColor == Color.Blue) {
 
-                    box.Load(file);
+                    try { box.Load(file); } catch (Exception) { return; }
                     box.Tag = file;
 
                     box.BorderStyle = BorderStyle.FixedSingle; box.BackColor = SystemColors.ControlLight;

@@ -46,9 +46,8 @@ namespace FotoLoader
 
 			string temp = getTempDir();
 			string destFileName = temp + @"\" + Path.ChangeExtension(Option.NomeFile,".xml");
-            // Every "*" in the configured name becomes "_" plus month, day, 12-hour hour, minutes
-            // and seconds, e.g. "stock*.xml" becomes "stock_0315021530.xml"; runs twelve hours
-            // apart give the same stamp.
+            // Every "*" in the configured name becomes "_" plus month, day, 24-hour hour, minutes
+            // and seconds, e.g. "stock*.xml" becomes "stock_0315141530.xml".
             destFileName = destFileName.Replace("*", getTimestamp());
 
 			Serializzatore .Serilizza (s, typeof(Stock_usato), destFileName);
@@ -78,8 +77,9 @@ namespace FotoLoader
 					Directory.CreateDirectory(Option.Percorsocsv + @"\spediti");
 
 				it.Obmetec.tools.util.log.LogManager.Logger.Info("Spostamento file csv");
-				// File.Move throws if a CSV of the same name is already archived, which leaves the
-				// source file in place.
+				// A CSV of the same name archived by an earlier run is replaced, as File.Move
+				// does not overwrite.
+				if (File.Exists(Option.Percorsocsv + @"\spediti" + @"\" + Option.NomeFilecsv)) File.Delete(Option.Percorsocsv + @"\spediti" + @"\" + Option.NomeFilecsv);
 				File.Move(Option.Percorsocsv + @"\" + Option.NomeFilecsv, Option.Percorsocsv + @"\spediti" + @"\" + Option.NomeFilecsv);
 				writeLog("FotoLoader", "Il FotoLoader ha eseguito il processo con esito: " + esito, EventLogEntryType.Information);
 			}
@@ -94,7 +94,7 @@ namespace FotoLoader
 		private static string getTimestamp()
 		{
 			DateTime d=DateTime.Now ;
-			return "_" + d.ToString("MMddhhmmss");
+			return "_" + d.ToString("MMddHHmmss");
 		}
 
 		private static DataTable getVeicolifromCSV(Properties.Settings Option)
