@@ -2,12 +2,13 @@
 """Stand-in SMTP server for the project's tests and tries (not a real mail server).
 
 Speaks what MailSender sends: HELO, AUTH LOGIN (user on the command line, password next),
-MAIL FROM, RCPT TO, DATA, QUIT. Every reply goes out in one write. Each accepted message is
+MAIL FROM, RCPT TO, DATA, QUIT. Every reply goes out in one write, but the greeting: two lines,
+the second sent a moment after the first, as a slow server's may come. Each accepted message is
 saved as a .eml file in FOLDER, with its envelope sender and recipients as X-Envelope headers.
 
 usage: smtp_server.py PORT FOLDER [USER PASSWORD]
 """
-import base64, os, socketserver, sys, uuid
+import base64, os, socketserver, sys, time, uuid
 
 PORT, FOLDER = int(sys.argv[1]), sys.argv[2]
 USER, PASSWORD = (sys.argv[3], sys.argv[4]) if len(sys.argv) > 4 else (None, None)
@@ -20,7 +21,9 @@ class Session(socketserver.StreamRequestHandler):
 
     def handle(self):
         sender, recipients = None, []
-        self.reply("220 localhost stand-in SMTP ready")
+        self.reply("220-localhost stand-in SMTP")
+        time.sleep(0.1)
+        self.reply("220 ready")
         while True:
             line = self.rfile.readline()
             if not line:

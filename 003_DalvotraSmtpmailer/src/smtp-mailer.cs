@@ -215,19 +215,17 @@ namespace Dalvotra.Smtp_mailer {
 			if (!stream.CanRead) {
 				return string.Empty;
 			}
-			string res;
+			string res = string.Empty;
 			byte[] data = new byte[1024];
-			// A single Read returns whatever has arrived, up to 1024 bytes. A reply that arrives
-			// in more than one piece is not joined together here.
-			int dataLength = stream.Read(data, 0, data.Length);
-			// The whole 1024-byte buffer is decoded, not just dataLength bytes, so the string can
-			// end in NUL characters. check only looks at the first characters.
-			res = StringFromBinary(data);
+			int dataLength;
+			// Reads until the reply's last line has come whole: the lines of a multi-line reply
+			// have "-" after the code, the last one a space or nothing.
+			do {
+				dataLength = stream.Read(data, 0, data.Length);
+				res += Encoding.ASCII.GetString(data, 0, dataLength);
+			} while (dataLength > 0 && !System.Text.RegularExpressions.Regex.IsMatch(res, "(^|\n)\\d{3}(\\s[^\n]*)?\n\\z"));
 			if (EnableLogging) {
-				// The "\r\nS:" prefix is 4 characters long, so taking dataLength + 4 characters
-				// cuts off the trailing buffer padding. For example, a 12-byte reply logs 16
-				// characters.
-				LogBuilder.Append("\r\nS:" + res, 0, dataLength + 4);
+				LogBuilder.Append("\r\nS:" + res);
 			}
 			return res;
 		}
