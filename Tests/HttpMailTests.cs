@@ -74,6 +74,15 @@ namespace Tests
 			for (int i = 0; i < 100 && Directory.GetFiles(smtp.Folder, "*.eml").Length == 0; i++) Thread.Sleep(100);
 			Assert.Contains("X-Envelope-To: a@mail.example, b@mail.example\r\n", SmtpMailerTests.SingleMail(smtp.Folder));
 
+			// Then to a server without login: a null user sends without it, and no credentials are left over.
+			using (Server open = new Server("{2}/smtp_server.py {0} {1}"))
+			{
+				Mailer.sendMail(text, new SmtpServer("127.0.0.1", open.Port, null, null));
+				Mailer.sendMailAsync(many, new SmtpServer("127.0.0.1", open.Port));
+				for (int i = 0; i < 100 && Directory.GetFiles(open.Folder, "*.eml").Length < 2; i++) Thread.Sleep(100);
+				Assert.Equal(2, Directory.GetFiles(open.Folder, "*.eml").Length);
+			}
+
 			Assert.Throws<ArgumentNullException>(() => Mailer.sendMail(null, "127.0.0.1", smtp.Port));
 			Assert.Throws<ArgumentNullException>(() => Mailer.sendMail(text, (SmtpServer)null));
 			Assert.Throws<ArgumentNullException>(() => Mailer.sendMailAsync(text, (string)null));

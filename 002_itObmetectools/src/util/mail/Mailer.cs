@@ -1,5 +1,6 @@
 using Dalvotra.Smtp_mailer;
 using System;
+using System.Threading.Tasks;
 
 namespace it.Obmetec.tools.util.mail
 {
@@ -35,9 +36,8 @@ namespace it.Obmetec.tools.util.mail
             // is the server object.
             if (smtpserver == null) throw new ArgumentNullException("smtpServerName", "smtpServerName is null");
 
-            // An empty user name means send without login; a null SmtpUser would throw here rather
-            // than choosing a branch.
-            if (smtpserver.SmtpUser.Length == 0)
+            // An empty or null user name means send without login.
+            if (string.IsNullOrEmpty(smtpserver.SmtpUser))
                 mailMessage.GetMailMessage.SendMe(smtpserver.SmtpServerName, smtpserver.SmtpPort);
             else
                 mailMessage.GetMailMessage.SendMe(smtpserver.SmtpServerName, smtpserver.SmtpPort, MailSenderAuthenticationMethod.BasicAuthentication, smtpserver.SmtpUser, smtpserver.SmtpPwd);
@@ -51,31 +51,25 @@ namespace it.Obmetec.tools.util.mail
             if (mailMessage == null) throw new ArgumentNullException("mailMessage", "mailMessage is null");
             if (smtpServerName == null) throw new ArgumentNullException("smtpServerName", "smtpServerName is null");
 
-            // The async path sets the server on a static sender shared by every message, so
-            // concurrent calls with different servers can overwrite each other's settings.
-            Dalvotra.Smtp_mailer.MailMessage.SMTPSender.SMTPServer = smtpServerName;
-            mailMessage.GetMailMessage.SendMeAsync();
+            // Each async send has a sender of its own, so concurrent calls keep their own settings.
+            Task.Run(() => mailMessage.GetMailMessage.SendMe(smtpServerName));
         }
         public static void sendMailAsync(MailMessage mailMessage, SmtpServer smtpserver)
         {
             if (mailMessage == null) throw new ArgumentNullException("mailMessage", "mailMessage is null");
             if (smtpserver == null) throw new ArgumentNullException("smtpServerName", "smtpServerName is null");
 
-            // Port, user and password are also static; a later call without login does not clear
-            // credentials left by an earlier one.
-            if (smtpserver.SmtpUser.Length == 0)
+            // Server, port, user and password go to a sender of this call alone, so no other call
+            // changes them or finds them left over.
+            string server = smtpserver.SmtpServerName, user = smtpserver.SmtpUser, pwd = smtpserver.SmtpPwd;
+            int port = smtpserver.SmtpPort;
+            if (string.IsNullOrEmpty(user))
             {
-                Dalvotra.Smtp_mailer.MailMessage.SMTPSender.SMTPServer = smtpserver.SmtpServerName;
-                Dalvotra.Smtp_mailer.MailMessage.SMTPSender.SMTPServerPort = smtpserver.SmtpPort;
-                mailMessage.GetMailMessage.SendMeAsync();
+                Task.Run(() => mailMessage.GetMailMessage.SendMe(server, port));
             }
             else
             {
-                Dalvotra.Smtp_mailer.MailMessage.SMTPSender.SMTPServer = smtpserver.SmtpServerName;
-                Dalvotra.Smtp_mailer.MailMessage.SMTPSender.SMTPServerPort = smtpserver.SmtpPort;
-                Dalvotra.Smtp_mailer.MailMessage.SMTPSender.Username = smtpserver.SmtpUser;
-                Dalvotra.Smtp_mailer.MailMessage.SMTPSender.Password = smtpserver.SmtpPwd;
-                mailMessage.GetMailMessage.SendMeAsync();
+                Task.Run(() => mailMessage.GetMailMessage.SendMe(server, port, MailSenderAuthenticationMethod.BasicAuthentication, user, pwd));
             }
         }
     }
