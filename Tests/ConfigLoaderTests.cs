@@ -48,6 +48,9 @@ namespace Tests
 			loader.RunUpdate = "S";
 			Assert.Equal("S", Registry.LocalMachine.OpenSubKey(@"SOFTWARE\OBMETECWEB\AggiornamentoOnLine").GetValue("RunUpdate"));
 			Assert.Equal("S", loader.RunUpdate);
+			Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\OBMETECWEB\AggiornamentoOnLine");
+			loader.RunUpdate = "N";
+			Assert.Equal("N", loader.RunUpdate);
 
 			// Outside a web host Mono opens the running program's config, here the test host's: point
 			// the loader at this assembly's own.
@@ -56,6 +59,8 @@ namespace Tests
 			loader.Config = ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None);
 			Assert.Equal("00-11-22-33-44-55", loader.IpCodiceClienteWebFarm);
 			Assert.Equal("/srv/immagini", loader.ASPImagePath);
+			// Without its connection string no built-in account is used.
+			Assert.Null(loader.ObmetecConnString);
 			Assert.Equal("1.0.0.0", loader.GetAssemblyVersion(typeof(configLoader).Assembly.Location));
 			Assert.Equal("", loader.GetAssemblyVersion("/nessuno/file.dll"));
 		}

@@ -37,6 +37,7 @@ namespace Tests
 			File.Delete(Path.Combine(web.Folder, "foto.zip"));
 			Assert.True(client.UploadFileZip("/upload", local, "foto.zip"));
 			Assert.Equal("OK saved foto.zip (6 bytes)", client.InfoMsg);
+			Assert.False(client.UploadFileZip("/upload", local, "manca.zip"));
 
 			Directory.CreateDirectory(Path.Combine(web.Folder, "liste"));
 			Server.File(web.Folder, "liste/home.txt", Encoding.ASCII.GetBytes("prima\nseconda\n"));

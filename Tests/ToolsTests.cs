@@ -1,7 +1,9 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Text;
+using System.Threading;
 using it.Obmetec.tools.util.compression;
 using it.Obmetec.tools.util.file;
 using it.Obmetec.tools.util.log;
@@ -69,6 +71,11 @@ namespace Tests
 			log = ReadShared(Bin("log_dev.txt"));
 			Assert.Contains("default error " + marker, log);
 			Assert.DoesNotContain("default info " + marker, log);
+
+			// A section with enabled="false" turns logging off.
+			string off = Server.File(Server.NewFolder(), "off.config", Encoding.ASCII.GetBytes("<configuration><configSections><section name=\"obmeteclog\" type=\"it.Obmetec.tools.util.log.configuration.ObmetecLogSection, it.Obmetec.tools\" /></configSections><obmeteclog enabled=\"false\" /></configuration>"));
+			InDomain(off, LogWithoutSection, marker + "off");
+			Assert.DoesNotContain("default error " + marker + "off", ReadShared(Bin("log_dev.txt")));
 			LogManager.Init();
 		}
 
@@ -97,6 +104,18 @@ namespace Tests
 			Assert.False(File.Exists(Path.Combine(dest, "docs", "escluso.txt")));
 			Assert.ThrowsAny<Exception>(() => Zipper.ExtractZip(zip, Server.NewFolder(), "sbagliata"));
 			Assert.Throws<ApplicationException>(() => new Zipper(zip).Start());
+
+			// A bare file name zips into the current folder.
+			string cwd = Environment.CurrentDirectory;
+			Environment.CurrentDirectory = Server.NewFolder();
+			try
+			{
+				Zipper bare = new Zipper("nudo.zip");
+				bare.AddFile("c.txt", Path.Combine(other, "c.txt"));
+				bare.Start();
+				Assert.True(File.Exists("nudo.zip"));
+			}
+			finally { Environment.CurrentDirectory = cwd; }
 		}
 
 		[Fact]
@@ -144,6 +163,19 @@ namespace Tests
 			FileIO bin = new FileIO(Path.Combine(folder, "out.bin"));
 			Assert.Equal(bin.fileName, bin.WriteBinaryFile(new byte[] { 9, 8, 7 }));
 			Assert.Equal(new byte[] { 9, 8, 7 }, File.ReadAllBytes(bin.fileName));
+			bin.Append = true;
+			bin.WriteBinaryFile(new byte[] { 6 });
+			Assert.Equal(new byte[] { 9, 8, 7, 6 }, File.ReadAllBytes(bin.fileName));
+
+			// Italian numbers whatever the machine's culture, zero included, decimals kept.
+			CultureInfo current = Thread.CurrentThread.CurrentCulture;
+			Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+			try
+			{
+				Assert.Equal(new[] { "1234,5", "0", "2,75", "0", "1.234,5" },
+					new[] { FileIO.print(1234.5, false), FileIO.print(0, false), FileIO.print(2.75m, false), FileIO.print(0.0, true), FileIO.print(1234.5, true) });
+			}
+			finally { Thread.CurrentThread.CurrentCulture = current; }
 		}
 	}
 }

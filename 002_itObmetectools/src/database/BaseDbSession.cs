@@ -87,7 +87,7 @@ namespace it.Obmetec.tools.database
 				m_dbconnection.Open();
 				// The counter is static, so it is shared by every session in the process. It rises
 				// only after a successful open and is used only in log messages.
-				m_openConnections++;
+				System.Threading.Interlocked.Increment(ref m_openConnections);
 			} catch (Exception ex) {
 				LogManager.Logger.Error("Open Connection - " + m_openConnections + " connections open", ex);	
 				throw new DbException("Error opening connection", ex);
@@ -105,7 +105,7 @@ namespace it.Obmetec.tools.database
 					// Close also disposes the connection, so the session must call Open again
 					// before reuse.
 					m_dbconnection.Dispose();
-					m_openConnections--;
+					System.Threading.Interlocked.Decrement(ref m_openConnections);
 				} catch (Exception ex) {
 					LogManager.Logger.Debug("Close Connection - " + m_openConnections + " connections open", ex);
 					throw new DbException("Error closing connection", ex);

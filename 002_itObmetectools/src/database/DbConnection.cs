@@ -37,9 +37,8 @@ namespace it.Obmetec.tools.database
             string intest = "Initial Catalog=";
             string retstr = string.Empty;
             int ix = connStringObmetecConc.IndexOf(intest);
-            // The check is ix > 0 and not >= 0, so a connection string that begins with Initial
-            // Catalog yields an empty name.
-            if (ix > 0)
+            // A connection string may also begin with Initial Catalog, at index 0.
+            if (ix >= 0)
             {
                 retstr = connStringObmetecConc.Substring(ix + intest.Length);
                 int ix1 = retstr.IndexOf(";");
@@ -55,7 +54,7 @@ namespace it.Obmetec.tools.database
             string intest = "Initial Catalog=";
             string retstr = string.Empty;
             int ix = connStringObmetec2.IndexOf(intest);
-            if (ix > 0)
+            if (ix >= 0)
             {
                 retstr = connStringObmetec2.Substring(ix + intest.Length);
                 int ix1 = retstr.IndexOf(";");

@@ -27,8 +27,8 @@ namespace it.Obmetec.tools.database
 		public override int ExecuteWriteAndReadIdentity(IDbCommand command, Table table, Field identityfield)
 		{
 			// The identity query is appended to the same batch, so it runs on the same connection
-			// right after the write. @@IDENTITY can also return ids created by triggers.
-			command.CommandText += ";SELECT @@IDENTITY";
+			// right after the write. SCOPE_IDENTITY() leaves out ids created by triggers.
+			command.CommandText += ";SELECT SCOPE_IDENTITY()";
 			int id = -1;
 			IDataReader dr = null;
 			try

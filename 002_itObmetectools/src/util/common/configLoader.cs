@@ -98,14 +98,14 @@ namespace it.Obmetec.tools.util.common
                 try
                 {
                     // A missing entry makes the indexer return null and ToString throw. The catch
-                    // then returns a built-in local connection string. The three getters below
-                    // work the same way.
+                    // then returns null, with no built-in account, so the queries that use it
+                    // return "". The three getters below work the same way.
                     string temp = _config.ConnectionStrings.ConnectionStrings["ObmetecWebConnectionString"].ToString();
                     return temp;
                 }
                 catch
                 {
-                    return "Data Source=127.0.0.1;Initial Catalog=Obmetec_Conc2;User ID=sa;Password=;";
+                    return null;
                 }
             }
         }
@@ -121,7 +121,7 @@ namespace it.Obmetec.tools.util.common
                 }
                 catch
                 {
-                    return "Data Source=127.0.0.1;Initial Catalog=Obmetec;User ID=sa;Password=;";
+                    return null;
                 }
             }
         }
@@ -138,7 +138,7 @@ namespace it.Obmetec.tools.util.common
                 }
                 catch
                 {
-                    return "Data Source=127.0.0.1;Initial Catalog=Obmetec2;User ID=sa;Password=;";
+                    return null;
                 }
             }
         }
@@ -153,7 +153,7 @@ namespace it.Obmetec.tools.util.common
                 }
                 catch
                 {
-                    return "Data Source=127.0.0.1;Initial Catalog=Obmetec_Conc;User ID=sa;Password=;";
+                    return null;
                 }
             }
         }
@@ -567,6 +567,7 @@ namespace it.Obmetec.tools.util.common
             {
                 LogManager.Logger.Error("Chiave " + key + " non trovata.");
                 keyvalue = string.Empty;
+                if (RootKey != null) RootKey.Close();
                 RootKey = null;
                 LocalMachineKey = null;
             }
@@ -574,6 +575,7 @@ namespace it.Obmetec.tools.util.common
             {
                 LogManager.Logger.Error("Errore di lettura registry.", ex);
                 keyvalue = string.Empty;
+                if (RootKey != null) RootKey.Close();
                 RootKey = null;
                 LocalMachineKey = null;
             }
@@ -603,7 +605,7 @@ namespace it.Obmetec.tools.util.common
             {
                 try
                 {
-                    RootKey.CreateSubKey(keyname);
+                    RootKey = LocalMachineKey.CreateSubKey(@"SOFTWARE\" + appname + @"\" + NomeProgetto);
                     RootKey.SetValue(keyname, value);
                 }
                 catch (Exception ex1)
@@ -619,7 +621,7 @@ namespace it.Obmetec.tools.util.common
                 ret = ex.Message;
             }
 
-            RootKey.Close();
+            if (RootKey != null) RootKey.Close();
             RootKey = null;
             LocalMachineKey.Close();
             LocalMachineKey = null;

@@ -88,7 +88,8 @@ namespace it.Obmetec.tools.util.compression {
 			if (folders.Count == 0 && singleFiles.Count == 0)
 				throw new ApplicationException("Nessun file da aggiungere");
 
-			if (!Directory.Exists(Path.GetDirectoryName(filename)))
+			// A bare file name has no folder to create: the zip goes to the current one.
+			if (!String.IsNullOrEmpty(Path.GetDirectoryName(filename)) && !Directory.Exists(Path.GetDirectoryName(filename)))
 				Directory.CreateDirectory(Path.GetDirectoryName(filename));
 
 			// File.Create overwrites any existing archive at this path.
@@ -139,24 +140,25 @@ namespace it.Obmetec.tools.util.compression {
 			// One leading backslash is removed so the entry path is not rooted.
 			path = FixRoot(path, true);
 
-			FileStream fs = File.OpenRead(file);
-			// The file is copied in 1 KB chunks. The entry size is set from the file length before
-			// the entry is opened.
-			byte[] buffer = new byte[1024];
-			int readLen = fs.Read(buffer, 0, buffer.Length);
+			using (FileStream fs = File.OpenRead(file)) {
+				// The file is copied in 1 KB chunks. The entry size is set from the file length
+				// before the entry is opened.
+				byte[] buffer = new byte[1024];
+				int readLen = fs.Read(buffer, 0, buffer.Length);
 
-			ZipEntry entry = new ZipEntry(path);
-			// The entry carries the time of zipping, not the file's own modification time.
-			entry.DateTime = DateTime.Now;
-			entry.Size = fs.Length;
-			zip.PutNextEntry(entry);
+				ZipEntry entry = new ZipEntry(path);
+				// The entry carries the time of zipping, not the file's own modification time.
+				entry.DateTime = DateTime.Now;
+				entry.Size = fs.Length;
+				zip.PutNextEntry(entry);
 
-			while (readLen > 0) {
-				zip.Write(buffer, 0, readLen);
-				readLen = fs.Read(buffer, 0, buffer.Length);
+				while (readLen > 0) {
+					zip.Write(buffer, 0, readLen);
+					readLen = fs.Read(buffer, 0, buffer.Length);
+				}
+
+				fs.Close();
 			}
-
-			fs.Close();
 		}
 
 		private string FixRoot(string root, bool isFile) {

@@ -84,13 +84,12 @@ namespace it.Obmetec.tools.util.file
 		public string WriteBinaryFile(byte[] arByte)
 		{
 			
-			// Any existing file is deleted unless Append is set. When Append is set,
-			// File.OpenWrite starts writing at offset zero, so the new bytes overwrite the start
-			// of the old content.
+			// Any existing file is deleted unless Append is set. When Append is set, the new
+			// bytes go after the old content.
 			if (File.Exists(_filename) & !Append) 
 				File.Delete(_filename);
 
-			BinaryWriter writer =	new BinaryWriter(File.OpenWrite(_filename));
+			BinaryWriter writer =	new BinaryWriter(new FileStream(_filename, FileMode.Append));
 			try
 			{
 				foreach(byte b in arByte)
@@ -177,6 +176,7 @@ namespace it.Obmetec.tools.util.file
 			}
 			catch(Exception e)
 			{
+				writer.Close();
 				_errormex = e.Message;
 				return "";
 			}
@@ -381,7 +381,7 @@ namespace it.Obmetec.tools.util.file
                             if (SepMigliaia)
                                 sValue = format(parameterValue);
                             else
-                                sValue = string.Format("{0:####.##}", parameterValue, culture);
+                                sValue = string.Format(culture, "{0:###0.##}", parameterValue);
                         }
                         else sValue = "";
                         break;
@@ -406,7 +406,7 @@ namespace it.Obmetec.tools.util.file
                             if (SepMigliaia)
                                 sValue = format(parameterValue);
                             else
-                                sValue = string.Format("{0:####.##}", parameterValue, culture);
+                                sValue = string.Format(culture, "{0:###0.##}", parameterValue);
                         }
                         else sValue = "";
                         break;
@@ -416,7 +416,7 @@ namespace it.Obmetec.tools.util.file
                             if (SepMigliaia)
                                 sValue = format(parameterValue);
                             else
-                                sValue = string.Format("{0:####}", parameterValue, culture);
+                                sValue = string.Format(culture, "{0:###0}", parameterValue);
                         }
                         else sValue = "";
                         break;
@@ -430,7 +430,7 @@ namespace it.Obmetec.tools.util.file
                             if (SepMigliaia)
                                 sValue = format(parameterValue);
                             else
-                                sValue = string.Format("{0:####}", parameterValue, culture);
+                                sValue = string.Format(culture, "{0:###0}", parameterValue);
                         }
                         else sValue = "";
                         break;
@@ -445,13 +445,13 @@ namespace it.Obmetec.tools.util.file
                             if (SepMigliaia)
                                 sValue = format(parameterValue);
                             else
-                                sValue = string.Format("{0:####}", parameterValue, culture);
+                                sValue = string.Format(culture, "{0:###0}", parameterValue);
                         }
                         else sValue = "";
                         break;
                     case "System.DateTime":
                         if ((DateTime)parameterValue != DateTime.MinValue)
-                            sValue = string.Format("{0:dd/MM/yyyy}", parameterValue, culture);
+                            sValue = string.Format(culture, "{0:dd/MM/yyyy}", parameterValue);
                         else sValue = "";
                         break;
                     case "System.Decimal":
@@ -464,7 +464,7 @@ namespace it.Obmetec.tools.util.file
                             if (SepMigliaia)
                                 sValue = format(parameterValue);
                             else
-                                sValue = string.Format("{0:####}", parameterValue, culture);
+                                sValue = string.Format(culture, "{0:###0.##}", parameterValue);
                         }
                         else sValue = "";
                         break;
@@ -504,7 +504,7 @@ namespace it.Obmetec.tools.util.file
             string stNum = "";
             try
             {               
-                stNum = string.Format("{0:#,###.##}", value);
+                stNum = string.Format("{0:#,##0.##}", value);
                 if (System.Globalization.NumberFormatInfo.CurrentInfo.CurrencyDecimalSeparator.Equals("."))
                 {
                     stNum = stNum.Replace(".", "#");

@@ -214,18 +214,23 @@ namespace it.Obmetec.tools.util.ftp
 
 			if(cnn != null)
 			{
-				if(cnn.DirectoryExists(remotePath))
+				try
 				{
-					// The root needs no change of directory.
-					if (remotePath.Length > 1)	cnn.ChangeDirectory(remotePath);
-					flist  = cnn.GetList();
+					if(cnn.DirectoryExists(remotePath))
+					{
+						// The root needs no change of directory.
+						if (remotePath.Length > 1)	cnn.ChangeDirectory(remotePath);
+						flist  = cnn.GetList();
+					}
+					else
+					{
+						_ErrorMsg = "Directory inesistente.";
+					}
 				}
-				else
+				finally
 				{
-					_ErrorMsg = "Directory inesistente.";
+					cnn.Disconnect();
 				}
-
-				cnn.Disconnect();
 
 				int index=0;
 
@@ -301,6 +306,7 @@ namespace it.Obmetec.tools.util.ftp
 					catch(Exception ecc)
 					{
 						_ErrorMsg = ecc.Message;
+						cnn.Disconnect();
 						return false;
 					}
 				}

@@ -162,9 +162,10 @@ namespace it.Obmetec.tools.util.http
 					_ErrorMsg += "file " + remoteFile + " errore : " + exc.Message;
 				}
 			}
-			// The byte count reported is taken from the last response only.
+			// The byte count reported is taken from the last response only, and is empty when it
+			// came without Content-Length.
 			if (client.ResponseHeaders != null && client.ResponseHeaders.Count > 2)
-				_infoMsg = "Scaricati " + client.ResponseHeaders.Get("Content-Length").ToString() + " byte";
+				_infoMsg = "Scaricati " + client.ResponseHeaders.Get("Content-Length") + " byte";
 			client.Dispose();
 
 			return result;
@@ -295,7 +296,11 @@ namespace it.Obmetec.tools.util.http
 						_ErrorMsg += "file " + localPath + " in errore : " + exc.Message;
 					}
 				}
-				else _ErrorMsg += "file " + localPath + " inesistente.";
+				else
+				{
+					result = false;
+					_ErrorMsg += "file " + localPath + " inesistente.";
+				}
 			}
 			client.Dispose();
 

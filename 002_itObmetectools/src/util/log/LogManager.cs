@@ -106,8 +106,10 @@ namespace it.Obmetec.tools.util.log
 				}
 				else
 				{
+					// Without the section the defaults log; a section with enabled="false" turns
+					// logging off.
 					_stackStraceStyle = StackStraceStyle.cs;
-					_enabled = true;
+					_enabled = _section == null;
 					InitializeDefaultEnvironment();
 				}
 

@@ -41,10 +41,9 @@ namespace it.Obmetec.tools.util.log.loggers
 
         #region Fields
         /// <summary>
-        /// A static field shared by every LoggerBase subclass. The first instance to read
-        /// PrivateLogger fixes the logger name for all of them.
+        /// The log4net logger of this instance's LoggerName, got on first use.
         /// </summary>
-        private static log4net.ILog _logger = null;
+        private log4net.ILog _logger = null;
         private static string _paramFormatStyle = STACK_TRACE_PARAM_CS_STYLE;
         #endregion
 
