@@ -52,25 +52,17 @@ namespace it.Obmetec.tools.util.mail
             if (smtpServerName == null) throw new ArgumentNullException("smtpServerName", "smtpServerName is null");
 
             // Each async send has a sender of its own, so concurrent calls keep their own settings.
-            Task.Run(() => mailMessage.GetMailMessage.SendMe(smtpServerName));
+            Task.Run(() => sendMail(mailMessage, smtpServerName));
         }
         public static void sendMailAsync(MailMessage mailMessage, SmtpServer smtpserver)
         {
             if (mailMessage == null) throw new ArgumentNullException("mailMessage", "mailMessage is null");
             if (smtpserver == null) throw new ArgumentNullException("smtpServerName", "smtpServerName is null");
 
-            // Server, port, user and password go to a sender of this call alone, so no other call
-            // changes them or finds them left over.
-            string server = smtpserver.SmtpServerName, user = smtpserver.SmtpUser, pwd = smtpserver.SmtpPwd;
-            int port = smtpserver.SmtpPort;
-            if (string.IsNullOrEmpty(user))
-            {
-                Task.Run(() => mailMessage.GetMailMessage.SendMe(server, port));
-            }
-            else
-            {
-                Task.Run(() => mailMessage.GetMailMessage.SendMe(server, port, MailSenderAuthenticationMethod.BasicAuthentication, user, pwd));
-            }
+            // The synchronous send on a task, with a copy of the server taken now: each call has a
+            // sender of its own, so no other call changes its settings or finds them left over.
+            SmtpServer copy = new SmtpServer(smtpserver.SmtpServerName) { SmtpPort = smtpserver.SmtpPort, SmtpUser = smtpserver.SmtpUser, SmtpPwd = smtpserver.SmtpPwd };
+            Task.Run(() => sendMail(mailMessage, copy));
         }
     }
 }
