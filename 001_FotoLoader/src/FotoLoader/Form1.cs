@@ -102,7 +102,7 @@ namespace FotoLoader {
             }
             Archivio_fotostock archivio = new Archivio_fotostock();
             archivio.Items = immagini.ToArray();
-            Serializzatore.Serilizza(archivio, typeof(Archivio_fotostock), Path.Combine(cartella, "fotostock.xml"));
+            Serializzatore.Serializza(archivio, typeof(Archivio_fotostock), Path.Combine(cartella, "fotostock.xml"));
             Zipper zipper = new Zipper(cartella + ".zip");
             zipper.AddFolder("", cartella);
             zipper.Start();

@@ -50,7 +50,7 @@ namespace FotoLoader
             // and seconds, e.g. "stock*.xml" becomes "stock_0315141530.xml".
             destFileName = destFileName.Replace("*", getTimestamp());
 
-			Serializzatore .Serilizza (s, typeof(Stock_usato), destFileName);
+			Serializzatore .Serializza (s, typeof(Stock_usato), destFileName);
 			it.Obmetec.tools.util.log.LogManager.Logger.Info("Preparato file xml " + destFileName);
 
 			if (Path.GetExtension(Option.NomeFile).Equals(".zip")) 

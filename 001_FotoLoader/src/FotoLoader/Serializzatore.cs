@@ -9,7 +9,7 @@ namespace FotoLoader
 {
 	internal class Serializzatore
 	{
-		public static bool Serilizza(object obj, Type what , string filename)
+		public static bool Serializza(object obj, Type what , string filename)
 		{
 			// Writes in the system ANSI code page, so the file overwrites any existing one with
 			// that encoding.
@@ -21,8 +21,8 @@ namespace FotoLoader
 			}
 			catch
 			{
-				// Serialization errors are reported only through the false result; the caller in
-				// this job does not check it.
+				// Serialization errors are reported only through the false result, which the callers
+				// do not check.
 				return false;
 			}	
 			finally
