@@ -51,7 +51,7 @@ namespace Tests
 				ImageControl first = (ImageControl)form.panelVeicoli.Controls[0];
 				Assert.Equal("Usato", first.Tipo_Stock);
 
-				Panel text = Find<Panel>(first, "paneltEXT");
+				Panel text = Find<Panel>(first, "panelTEXT");
 				Raise(text, "OnClick", EventArgs.Empty);
 				Raise(text, "OnClick", EventArgs.Empty);
 				form.btnElimina.PerformClick();

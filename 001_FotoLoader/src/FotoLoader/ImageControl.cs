@@ -71,7 +71,7 @@ namespace FotoLoader {
         }
         public bool Selected {
             // Selection is stored only as this control's BackColor. It is separate from the
-            // paneltEXT toggle and from the slot color checked by caricaimm.
+            // panelTEXT toggle and from the slot color checked by caricaimm.
             get { return (this.BackColor == Color.Blue); }
             set { if (value) this.BackColor = Color.Blue; else this.BackColor = SystemColors.ControlLight; }
         }
@@ -174,15 +174,15 @@ namespace FotoLoader {
             if (e.Data.GetDataPresent(DataFormats.Bitmap) && allowDropping) {
                 // Capture the source path before its Tag is overwritten below; without this the
                 // target would get its own path back.
-                Object file2 = _leavePicture.Tag;
+                Object fileOrigine = _leavePicture.Tag;
                 if (_leavePicture.Image == null) { allowDropping = false; return; }
                 _leavePicture.Image = ((PictureBox)sender).Image;
                 fotoTip.SetToolTip(_leavePicture, System.IO.Path.GetFileName(((PictureBox)sender).Tag.ToString()));
                 _leavePicture.Tag = ((PictureBox)sender).Tag;
                 _leavePicture.Refresh();
                 ((PictureBox)sender).Image = (Image)e.Data.GetData(DataFormats.Bitmap);
-                ((PictureBox)sender).Tag = file2;
-                fotoTip.SetToolTip(((PictureBox)sender), System.IO.Path.GetFileName(file2.ToString()));
+                ((PictureBox)sender).Tag = fileOrigine;
+                fotoTip.SetToolTip(((PictureBox)sender), System.IO.Path.GetFileName(fileOrigine.ToString()));
                 ((PictureBox)sender).Refresh();
 
             }
@@ -280,7 +280,7 @@ namespace FotoLoader {
 
         private void InitializeComponent() {
             this.components = new System.ComponentModel.Container();
-            this.paneltEXT = new System.Windows.Forms.Panel();
+            this.panelTEXT = new System.Windows.Forms.Panel();
             this.cbTipoStock = new System.Windows.Forms.ComboBox();
             this.button1 = new System.Windows.Forms.Button();
             this.label2 = new System.Windows.Forms.Label();
@@ -308,7 +308,7 @@ namespace FotoLoader {
             this.picture1 = new System.Windows.Forms.PictureBox();
             this.panelFOTO = new System.Windows.Forms.Panel();
             this.lblObject = new System.Windows.Forms.Label();
-            this.paneltEXT.SuspendLayout();
+            this.panelTEXT.SuspendLayout();
             this.contextMenuStrip1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.picture15)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.picture14)).BeginInit();
@@ -328,23 +328,23 @@ namespace FotoLoader {
             this.panelFOTO.SuspendLayout();
             this.SuspendLayout();
             // 
-            // paneltEXT
+            // panelTEXT
             // 
-            this.paneltEXT.BackColor = System.Drawing.Color.NavajoWhite;
-            this.paneltEXT.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.paneltEXT.Controls.Add(this.lblObject);
-            this.paneltEXT.Controls.Add(this.cbTipoStock);
-            this.paneltEXT.Controls.Add(this.button1);
-            this.paneltEXT.Controls.Add(this.label2);
-            this.paneltEXT.Controls.Add(this.label1);
-            this.paneltEXT.Controls.Add(this.telaio);
-            this.paneltEXT.Controls.Add(this.targa);
-            this.paneltEXT.Dock = System.Windows.Forms.DockStyle.Left;
-            this.paneltEXT.Location = new System.Drawing.Point(0, 0);
-            this.paneltEXT.Name = "paneltEXT";
-            this.paneltEXT.Size = new System.Drawing.Size(200, 200);
-            this.paneltEXT.TabIndex = 0;
-            this.paneltEXT.Click += new System.EventHandler(this.paneltEXT_Click);
+            this.panelTEXT.BackColor = System.Drawing.Color.NavajoWhite;
+            this.panelTEXT.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.panelTEXT.Controls.Add(this.lblObject);
+            this.panelTEXT.Controls.Add(this.cbTipoStock);
+            this.panelTEXT.Controls.Add(this.button1);
+            this.panelTEXT.Controls.Add(this.label2);
+            this.panelTEXT.Controls.Add(this.label1);
+            this.panelTEXT.Controls.Add(this.telaio);
+            this.panelTEXT.Controls.Add(this.targa);
+            this.panelTEXT.Dock = System.Windows.Forms.DockStyle.Left;
+            this.panelTEXT.Location = new System.Drawing.Point(0, 0);
+            this.panelTEXT.Name = "panelTEXT";
+            this.panelTEXT.Size = new System.Drawing.Size(200, 200);
+            this.panelTEXT.TabIndex = 0;
+            this.panelTEXT.Click += new System.EventHandler(this.panelTEXT_Click);
             // 
             // cbTipoStock
             // 
@@ -731,12 +731,12 @@ namespace FotoLoader {
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.panelFOTO);
-            this.Controls.Add(this.paneltEXT);
+            this.Controls.Add(this.panelTEXT);
             this.Name = "ImageControl";
             this.Size = new System.Drawing.Size(639, 200);
             this.MouseLeave += new System.EventHandler(this.ImageControl_Leave);
-            this.paneltEXT.ResumeLayout(false);
-            this.paneltEXT.PerformLayout();
+            this.panelTEXT.ResumeLayout(false);
+            this.panelTEXT.PerformLayout();
             this.contextMenuStrip1.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.picture15)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.picture14)).EndInit();
@@ -759,7 +759,7 @@ namespace FotoLoader {
         }
         #endregion
         #region controls
-        System.Windows.Forms.Panel paneltEXT;
+        System.Windows.Forms.Panel panelTEXT;
         System.Windows.Forms.Label label2;
         System.Windows.Forms.Label label1;
         System.Windows.Forms.TextBox telaio;
@@ -829,14 +829,14 @@ namespace FotoLoader {
             this.onZoom.Invoke(sender, e);
         }
 
-        private void paneltEXT_Click(object sender, EventArgs e) {
+        private void panelTEXT_Click(object sender, EventArgs e) {
             // The panel color holds the toggle state. Each click flips it and raises the matching
             // event.
-            if (paneltEXT.BackColor.Equals(Color.NavajoWhite)) {
-                paneltEXT.BackColor = Color.Orange;
+            if (panelTEXT.BackColor.Equals(Color.NavajoWhite)) {
+                panelTEXT.BackColor = Color.Orange;
                 this.onSelect.Invoke(this, e);
             } else {
-                paneltEXT.BackColor = Color.NavajoWhite;
+                panelTEXT.BackColor = Color.NavajoWhite;
                 this.onDeSelect.Invoke(this, e);
             }
         }
