@@ -46,7 +46,7 @@ namespace FotoLoader
             int destHeight = (int)(sourceHeight * nPercent);
 
             Bitmap b = new Bitmap(destWidth, destHeight);
-            Graphics g = Graphics.FromImage((Image)b);
+            Graphics g = Graphics.FromImage(b);
             using (g)
             {
                 g.InterpolationMode = InterpolationMode.HighQualityBicubic;
@@ -74,14 +74,12 @@ namespace FotoLoader
                 {
                     int altezza = img.Size.Height;
                     int larghezza = img.Size.Width;
-                    Size sz;
                     // For a portrait image the bounds are swapped, so the larger limit applies to
                     // the height. Example: 1200x800 becomes 800x1200 for an image taller than it
                     // is wide.
                     if (altezza > larghezza)
                     {
-                        sz = new Size(size.Height, size.Width);
-                        size = sz;
+                        size = new Size(size.Height, size.Width);
                     }
                     // An image that fits both bounds is copied unchanged.
                     if (larghezza > size.Width || altezza > size.Height)
@@ -127,8 +125,6 @@ namespace FotoLoader
                 {
                     int w, h = 0;
                     double ratio = 1;
-                    // srcRatio is computed but never read.
-                    double srcRatio = (double)img.Height / (double)img.Width;
                     if (img.Width <= pixelWidth)
                         ratio = 1;
                     else

@@ -26,7 +26,7 @@ namespace FotoLoader
 			//creo la data table con l'intestazione 
 			DataTable catalogo = createTable( rows[0],separator);
 
-            char sep = separator.ToCharArray()[0];
+            char sep = separator[0];
 
             // The split is plain, so quoted fields holding the separator shift columns; a row with
             // more fields than header columns throws, and fewer leaves the rest DBNull.
@@ -67,13 +67,13 @@ namespace FotoLoader
 		{
 
             DataTable catalogo=new DataTable();
-            char sep = separator.ToCharArray()[0];
+            char sep = separator[0];
 			
 			//setto testata
-			string[] aggetto = testata.Split(sep);
+			string[] campi = testata.Split(sep);
 
 			//prendo i campi e li aggiungo alla collezione
-			foreach(string val in aggetto)
+			foreach(string val in campi)
 				catalogo.Columns.Add(val);
 
 			catalogo.AcceptChanges();	

@@ -206,7 +206,7 @@ namespace FotoLoader
 				{
 					string ris=Convert.ToString(row[field]);
 					if (!ris.Length.Equals(5))
-						return ris.PadLeft(5,"0".ToCharArray()[0]);
+						return ris.PadLeft(5,'0');
 					else 
 						return ris;
 
