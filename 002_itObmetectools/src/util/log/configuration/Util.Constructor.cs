@@ -1,5 +1,3 @@
-using log4net.Core;
-
 namespace it.Obmetec.tools.util.log.configuration
 {
     /// <summary>
