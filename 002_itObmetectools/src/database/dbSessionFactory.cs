@@ -24,8 +24,8 @@ namespace it.Obmetec.tools.database
 			if (ConfigurationManager.AppSettings[APPSETTINGS_KEY_DBTYPE] == null)
 				throw new DbException("Db type not found in configuration");
 
-            return CreateInstance(ConfigurationManager.AppSettings[APPSETTINGS_KEY_CONNECTIONSTRING].ToString(), 
-                ConfigurationManager.AppSettings[APPSETTINGS_KEY_DBTYPE].ToString());
+            return CreateInstance(ConfigurationManager.AppSettings[APPSETTINGS_KEY_CONNECTIONSTRING], 
+                ConfigurationManager.AppSettings[APPSETTINGS_KEY_DBTYPE]);
 		}
 
         /// <summary>
@@ -49,7 +49,7 @@ namespace it.Obmetec.tools.database
         {
 			if (ConfigurationManager.AppSettings[APPSETTINGS_KEY_DBTYPE] == null)
 				throw new DbException("Db type not found in configuration");
-            return CreateInstance(connectionstring, ConfigurationManager.AppSettings[APPSETTINGS_KEY_DBTYPE].ToString());
+            return CreateInstance(connectionstring, ConfigurationManager.AppSettings[APPSETTINGS_KEY_DBTYPE]);
 		}
     }
 }

@@ -645,7 +645,7 @@ namespace it.Obmetec.tools.util.ftp
 			try
 			{
 
-				cnn.Passive		= (_Modo == ConnectionMode.PASV ? true : false) ; 
+				cnn.Passive		= _Modo == ConnectionMode.PASV; 
 
 				// Proxy credentials are always sent with Basic authentication.
 				if (_proxy != null)
@@ -715,7 +715,7 @@ namespace it.Obmetec.tools.util.ftp
 			get {
 				try
 				{
-					int index =	ServerUrl.LastIndexOf(":".ToCharArray()[0]);
+					int index =	ServerUrl.LastIndexOf(':');
 					if(index > -1) _port = Convert.ToInt32(ServerUrl.Substring( index +1));
 					return _port;
 				}
@@ -734,7 +734,7 @@ namespace it.Obmetec.tools.util.ftp
 			{
 				try
 				{
-				int  index =	ServerUrl.LastIndexOf(":".ToCharArray()[0]);
+				int  index =	ServerUrl.LastIndexOf(':');
 				if(index < ServerUrl.Length && index > 0) _server = ServerUrl.Substring(0,index);
 				return _server;
 				}

@@ -398,7 +398,7 @@ namespace it.Obmetec.tools.util.http
 					{
 						// Host part is everything before the last colon; with no colon,
 						// Substring(0, -1) throws and the cached _server is returned.
-						int p = this.ServerUrl.LastIndexOf(":".ToCharArray()[0]);
+						int p = this.ServerUrl.LastIndexOf(':');
 						if (p < this.ServerUrl.Length) _server = this.ServerUrl.Substring(0, p);
 						return _server;
 					}

@@ -222,9 +222,9 @@ namespace it.Obmetec.tools.util.log
 		{
 			// Gets or creates the log4net logger with this name and gives it the level and
 			// appender of the wrapper.
-			Logger logger = hierarchy.LoggerFactory.CreateLogger(hierarchy, obmetecLogger.LoggerName);
-			(hierarchy.GetLogger(obmetecLogger.LoggerName) as Logger).Level = obmetecLogger.Level;
-			(hierarchy.GetLogger(obmetecLogger.LoggerName) as Logger).AddAppender(obmetecLogger.GetAppender());
+			Logger logger = hierarchy.GetLogger(obmetecLogger.LoggerName) as Logger;
+			logger.Level = obmetecLogger.Level;
+			logger.AddAppender(obmetecLogger.GetAppender());
 		}
 
 		#endregion
