@@ -398,10 +398,10 @@ namespace Dalvotra.Smtp_mailer {
 		}
 		// overloading the | operator to merge XHTMLTagIncludeDefinitions (combine IMG, SCRIPT etc into one collection arrays);
 		public static XHTMLTagIncludeDefinitionCollection operator |(XHTMLTagIncludeDefinitionCollection c1, XHTMLTagIncludeDefinitionCollection c2) {
-			ArrayList el = new ArrayList((ICollection)c1.Elements);
-			el.AddRange((ICollection)c2.Elements);
-			ArrayList attl = new ArrayList((ICollection)c1.Attributes);
-			attl.AddRange((ICollection)c2.Attributes);
+			ArrayList el = new ArrayList(c1.Elements);
+			el.AddRange(c2.Elements);
+			ArrayList attl = new ArrayList(c1.Attributes);
+			attl.AddRange(c2.Attributes);
 			return new XHTMLTagIncludeDefinitionCollection((string[])el.ToArray(typeof(string)),(string[])attl.ToArray(typeof(string)));
 		}
 	}
@@ -433,7 +433,7 @@ namespace Dalvotra.Smtp_mailer {
 		}
 		public bool MoveNext() {
 			this.Index++;
-			if (this.Collection.Elements.Length > this.Index) return true; else return false;
+			return this.Collection.Elements.Length > this.Index;
 		}
 	}
 }
